@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public enum RotationAxes
+{
+    MouseXAndY = 0,
+    MouseX = 1,
+    MouseY = 2
+}
+
+[System.Serializable]
+public class shake : MonoBehaviour
+{
+    public Vector3 originPosition;
+    public Quaternion originRotation;
+    public float shake_decay;
+    public float shake_intensity;
+    public AudioClip bulletSound;
+
+    void OnGUI()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (shake_intensity > 0)
+        {
+            // Each frame offsets the camera from the stored origin, not from its current pose, so
+            // offsets do not accumulate while shaking.
+            transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
+            transform.rotation = new Quaternion(
+            originRotation.x + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * .2f,
+            originRotation.y + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * .2f,
+            originRotation.z + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * .2f,
+            originRotation.w + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * .2f);
+            // Starting from 0.2 with a decay of 0.05, the shake lasts about four frames. Its
+            // length is set in frames, not seconds.
+            shake_intensity -= shake_decay;
+        }
+    }
+    public void Shake()
+    {
+        // The origin is captured at call time. Calling again mid-shake takes the current, already
+        // offset pose as the new origin.
+        originPosition = transform.position;
+        originRotation = transform.rotation;
+        shake_intensity = .2f;
+        shake_decay = 0.05f;
+        // This replaces the AudioSource clip, so any clip previously set on that source is swapped
+        // for the bullet sound.
+        GetComponent<AudioSource>().clip = bulletSound;
+        GetComponent<AudioSource>().Play();
+    }
+    public void Main()
+    {
+    }
+}

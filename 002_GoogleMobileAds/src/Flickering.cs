@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class Flickering : MonoBehaviour {
+	
+	/// <summary>
+	/// Fixed size 6: more than 6 tagged lights overflows the array, and fewer leave null slots that
+	/// Blink dereferences.
+	/// </summary>
+	[SerializeField] private Light[] _lights = new Light[6]; 
+
+	void Start () {
+		GameObject[] lights = GameObject.FindGameObjectsWithTag("Light");
+		for (int i = 0; i < lights.Length; i++)
+		{
+			_lights[i] = lights[i].GetComponent<Light>();
+		}
+		// Toggles every second, so each light is on for 1 second and off for 1 second.
+		InvokeRepeating("Blink", 0.1f, 1f); 
+	}
+	
+	void Blink () {	
+		foreach (Light light in _lights) {
+			light.enabled = !light.enabled;
+		}
+	}
+}
