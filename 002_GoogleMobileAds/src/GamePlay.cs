@@ -72,10 +72,10 @@ public class GamePlay : MonoBehaviour
 	
 	public GameObject health;
 
-	public MarineTroopHitDownToRunccc marinescript;
-	public MarineTroopHitDownToRunccc marinescript2;
-	public MarineTroopHitDownToRunccc1 marinescript1;
-	public MarineTroopHitDownToRunccc1 marinescript12;
+	public MarineTroopHitDownToRunc marinescript;
+	public MarineTroopHitDownToRunc marinescript2;
+	public MarineTroopHitDownToRunc marinescript1;
+	public MarineTroopHitDownToRunc marinescript12;
 	public enimieslength enemyscript;
 	public bool tex;
 	public AdmobMIRETRA_Interstitial x;

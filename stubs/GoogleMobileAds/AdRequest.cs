@@ -1,0 +1,7 @@
+// Stand-in for the ad service's ad request: the banner client takes it and asks nothing of it.
+namespace GoogleMobileAds.Api
+{
+	public class AdRequest
+	{
+	}
+}
