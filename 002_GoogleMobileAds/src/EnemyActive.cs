@@ -50,8 +50,8 @@ public class EnemyActive : MonoBehaviour {
 	public GameObject enemy3_6;
 	public GameObject enemy3_7;
 	/// <summary>
-	/// The enemyIns fields are never assigned here, since Instantiate results go to locals, so any
-	/// Destroy on them depends on values set elsewhere.
+	/// Each spawn is kept in its enemyIns field, so a later zone can destroy that group. Destroy
+	/// passes over a group that was never spawned or is already gone.
 	/// </summary>
 	private GameObject enemyIns1;
 	private GameObject enemyIns2;
@@ -150,10 +150,10 @@ public class EnemyActive : MonoBehaviour {
 				
 						// GameObject.Find returns null when no object has that name, and reading
 						// .transform from it throws, aborting the rest of this call.
-						GameObject spawned1 = (GameObject)Instantiate (enemy1, GameObject.Find("Enemy_Origin_pt1").transform.position, Quaternion.identity);	
+						enemyIns1 = (GameObject)Instantiate (enemy1, GameObject.Find("Enemy_Origin_pt1").transform.position, Quaternion.identity);	
 
-						GameObject spawned2 = (GameObject)Instantiate (enemy2, GameObject.Find("Enemy_Origin_pt2").transform.position, Quaternion.identity);	
-											GameObject spawned5 = (GameObject)Instantiate (enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity);	
+						enemyIns2 = (GameObject)Instantiate (enemy2, GameObject.Find("Enemy_Origin_pt2").transform.position, Quaternion.identity);	
+											enemyIns5 = (GameObject)Instantiate (enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity);	
 								
 						// 1 + 2 = 3, so later entries into "cube" skip the spawn.
 						count1 = count1 + 2;
@@ -180,11 +180,11 @@ public class EnemyActive : MonoBehaviour {
 					if (count2==1) {
 
 
-						GameObject spawned3 = (GameObject)Instantiate (enemy3, GameObject.Find("Enemy_Origin_pt3").transform.position, Quaternion.identity);	
+						enemyIns3 = (GameObject)Instantiate (enemy3, GameObject.Find("Enemy_Origin_pt3").transform.position, Quaternion.identity);	
 
-						GameObject spawned4 = (GameObject)Instantiate (enemy4, GameObject.Find("Enemy_Origin_pt4").transform.position, Quaternion.identity);	
-						GameObject spawned5 = (GameObject)Instantiate (enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity);	
-						GameObject spawned6 = (GameObject)Instantiate (enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);	
+						enemyIns4 = (GameObject)Instantiate (enemy4, GameObject.Find("Enemy_Origin_pt4").transform.position, Quaternion.identity);	
+						enemyIns5 = (GameObject)Instantiate (enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity);	
+						enemyIns6 = (GameObject)Instantiate (enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);	
 								
 						count2 = count2 + 2;
 
@@ -204,18 +204,16 @@ public class EnemyActive : MonoBehaviour {
 			
 			if (count3==1) 
 				{
-				// This Destroy runs before the spawns, so if it throws, enemies 6 to 9 are not
-				// spawned.
-				Destroy (enemyIns3_3.gameObject);
+				Destroy (enemyIns3_3);
 				
-				GameObject spawned6 = (GameObject)Instantiate (enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);	
+				enemyIns6 = (GameObject)Instantiate (enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);	
 
 				
-				GameObject spawned7 = (GameObject)Instantiate (enemy7, GameObject.Find("Enemy_Origin_pt7").transform.position, Quaternion.identity);	
+				enemyIns7 = (GameObject)Instantiate (enemy7, GameObject.Find("Enemy_Origin_pt7").transform.position, Quaternion.identity);	
 				
-				GameObject spawned8 = (GameObject)Instantiate (enemy8, GameObject.Find("Enemy_Origin_pt8").transform.position, Quaternion.identity);	
+				enemyIns8 = (GameObject)Instantiate (enemy8, GameObject.Find("Enemy_Origin_pt8").transform.position, Quaternion.identity);	
 				
-				GameObject spawned9 = (GameObject)Instantiate (enemy9, GameObject.Find("Enemy_Origin_pt9").transform.position, Quaternion.identity);	
+				enemyIns9 = (GameObject)Instantiate (enemy9, GameObject.Find("Enemy_Origin_pt9").transform.position, Quaternion.identity);	
 				
 				
 				count3 = count3 + 2;
@@ -228,22 +226,21 @@ public class EnemyActive : MonoBehaviour {
 
 		// No latch here: each entry spawns enemies 10 to 13 again.
 		if (box.gameObject.tag == "cubedis3") {
-						GameObject spawned10 = (GameObject)Instantiate (enemy10, GameObject.Find ("Enemy_Origin_pt10").transform.position, Quaternion.identity);	
+						enemyIns10 = (GameObject)Instantiate (enemy10, GameObject.Find ("Enemy_Origin_pt10").transform.position, Quaternion.identity);	
 			
-						GameObject spawned11 = (GameObject)Instantiate (enemy11, GameObject.Find ("Enemy_Origin_pt11").transform.position, Quaternion.identity);	
-						GameObject spawned12 = (GameObject)Instantiate (enemy12, GameObject.Find ("Enemy_Origin_pt12").transform.position, Quaternion.identity);	
-											GameObject spawned13 = (GameObject)Instantiate (enemy13, GameObject.Find ("Enemy_Origin_pt13").transform.position, Quaternion.identity);	
+						enemyIns11 = (GameObject)Instantiate (enemy11, GameObject.Find ("Enemy_Origin_pt11").transform.position, Quaternion.identity);	
+						enemyIns12 = (GameObject)Instantiate (enemy12, GameObject.Find ("Enemy_Origin_pt12").transform.position, Quaternion.identity);	
+											enemyIns13 = (GameObject)Instantiate (enemy13, GameObject.Find ("Enemy_Origin_pt13").transform.position, Quaternion.identity);	
 
 
 				}
 
 
-		// Destroying through a field that holds no object throws and skips the destroys after it.
 		if (box.gameObject.tag == "cubedis4") 
 		{
-			Destroy (enemyIns3.gameObject);
-			Destroy (enemyIns4.gameObject);
-			Destroy (enemyIns5.gameObject);
+			Destroy (enemyIns3);
+			Destroy (enemyIns4);
+			Destroy (enemyIns5);
 			
 			
 		}
@@ -255,19 +252,19 @@ public class EnemyActive : MonoBehaviour {
 		}
 		if (box.gameObject.tag == "cubedis6") 
 		{
-			Destroy (enemyIns6.gameObject);
+			Destroy (enemyIns6);
 			
-			Destroy (enemyIns7.gameObject);
-			Destroy (enemyIns8.gameObject);
+			Destroy (enemyIns7);
+			Destroy (enemyIns8);
 						
 			
 			
 		}
 
 		if (box.gameObject.tag == "cubedis7") {
-						Destroy (enemyIns3_4.gameObject);
-						Destroy (enemyIns9.gameObject);
-						Destroy (enemyIns10.gameObject);
+						Destroy (enemyIns3_4);
+						Destroy (enemyIns9);
+						Destroy (enemyIns10);
 				}
 
 		// Spawns the same group as "cubedis3", but only once.
@@ -277,11 +274,11 @@ public class EnemyActive : MonoBehaviour {
 				count4=1;
 			base.Invoke("texture1",2f);
 			if (count4==1) {
-				GameObject spawned10 = (GameObject)Instantiate (enemy10, GameObject.Find ("Enemy_Origin_pt10").transform.position, Quaternion.identity);	
+				enemyIns10 = (GameObject)Instantiate (enemy10, GameObject.Find ("Enemy_Origin_pt10").transform.position, Quaternion.identity);	
 				
-				GameObject spawned11 = (GameObject)Instantiate (enemy11, GameObject.Find ("Enemy_Origin_pt11").transform.position, Quaternion.identity);	
-				GameObject spawned12 = (GameObject)Instantiate (enemy12, GameObject.Find ("Enemy_Origin_pt12").transform.position, Quaternion.identity);	
-				GameObject spawned13 = (GameObject)Instantiate (enemy13, GameObject.Find ("Enemy_Origin_pt13").transform.position, Quaternion.identity);	
+				enemyIns11 = (GameObject)Instantiate (enemy11, GameObject.Find ("Enemy_Origin_pt11").transform.position, Quaternion.identity);	
+				enemyIns12 = (GameObject)Instantiate (enemy12, GameObject.Find ("Enemy_Origin_pt12").transform.position, Quaternion.identity);	
+				enemyIns13 = (GameObject)Instantiate (enemy13, GameObject.Find ("Enemy_Origin_pt13").transform.position, Quaternion.identity);	
 				
 				
 				count4 = count4 + 2;
@@ -307,38 +304,36 @@ public class EnemyActive : MonoBehaviour {
             }
 		
 
-		// Spawns run before the destroys, so a failing destroy still leaves enemies 14 to 16 in
-		// place.
 		if(box.gameObject.tag=="cube5"){
 					base.Invoke("texture1",2f);
-					GameObject spawned14 = (GameObject)Instantiate (enemy14, GameObject.Find ("Enemy_Origin_pt14").transform.position, Quaternion.identity);	
+					enemyIns14 = (GameObject)Instantiate (enemy14, GameObject.Find ("Enemy_Origin_pt14").transform.position, Quaternion.identity);	
 			
-					GameObject spawned15 = (GameObject)Instantiate (enemy15, GameObject.Find ("Enemy_Origin_pt15").transform.position, Quaternion.identity);	
-					GameObject spawned16 = (GameObject)Instantiate (enemy16, GameObject.Find ("Enemy_Origin_pt16").transform.position, Quaternion.identity);	
-					Destroy (enemyIns11.gameObject);
-					Destroy (enemyIns12.gameObject);
-					Destroy (enemyIns13.gameObject);
-					Destroy (enemyIns3_5.gameObject);
-					Destroy (enemyIns3_6.gameObject);
-					Destroy (enemyIns3_7.gameObject);
+					enemyIns15 = (GameObject)Instantiate (enemy15, GameObject.Find ("Enemy_Origin_pt15").transform.position, Quaternion.identity);	
+					enemyIns16 = (GameObject)Instantiate (enemy16, GameObject.Find ("Enemy_Origin_pt16").transform.position, Quaternion.identity);	
+					Destroy (enemyIns11);
+					Destroy (enemyIns12);
+					Destroy (enemyIns13);
+					Destroy (enemyIns3_5);
+					Destroy (enemyIns3_6);
+					Destroy (enemyIns3_7);
 
 					// enemyIns27 is also destroyed by "cube6"; whichever zone comes second calls
 					// Destroy on an object that has already been destroyed.
-					Destroy (enemyIns27.gameObject);
+					Destroy (enemyIns27);
 
 		}
 
 		// enemyIns41 and 42 are also destroyed by "cube8".
 		if(box.gameObject.tag=="cube7"){
 						base.Invoke("texture1",2f);
-						Destroy (enemyIns41.gameObject);
-						Destroy (enemyIns42.gameObject);
+						Destroy (enemyIns41);
+						Destroy (enemyIns42);
 
-						GameObject spawned22 = (GameObject)Instantiate (enemy22, GameObject.Find ("Enemy_Origin_pt22").transform.position, Quaternion.identity);	
+						enemyIns22 = (GameObject)Instantiate (enemy22, GameObject.Find ("Enemy_Origin_pt22").transform.position, Quaternion.identity);	
 						
-						GameObject spawned23 = (GameObject)Instantiate (enemy23, GameObject.Find ("Enemy_Origin_pt23").transform.position, Quaternion.identity);	
-						GameObject spawned24 = (GameObject)Instantiate (enemy24, GameObject.Find ("Enemy_Origin_pt24").transform.position, Quaternion.identity);	
-						GameObject spawned25 = (GameObject)Instantiate (enemy25, GameObject.Find ("Enemy_Origin_pt25").transform.position, Quaternion.identity);	
+						enemyIns23 = (GameObject)Instantiate (enemy23, GameObject.Find ("Enemy_Origin_pt23").transform.position, Quaternion.identity);	
+						enemyIns24 = (GameObject)Instantiate (enemy24, GameObject.Find ("Enemy_Origin_pt24").transform.position, Quaternion.identity);	
+						enemyIns25 = (GameObject)Instantiate (enemy25, GameObject.Find ("Enemy_Origin_pt25").transform.position, Quaternion.identity);	
 
 
 		}
@@ -346,38 +341,38 @@ public class EnemyActive : MonoBehaviour {
 		if(box.gameObject.tag=="cube6"){
 					base.Invoke("texture1",2f);
 
-						GameObject spawned41 = (GameObject)Instantiate (enemy41, GameObject.Find ("Enemy_Origin_pt41").transform.position, Quaternion.identity);	
+						enemyIns41 = (GameObject)Instantiate (enemy41, GameObject.Find ("Enemy_Origin_pt41").transform.position, Quaternion.identity);	
 						
-						GameObject spawned42 = (GameObject)Instantiate (enemy42, GameObject.Find ("Enemy_Origin_pt42").transform.position, Quaternion.identity);	
-						Destroy (enemyIns14.gameObject);
-						Destroy (enemyIns15.gameObject);
-						Destroy (enemyIns16.gameObject);
+						enemyIns42 = (GameObject)Instantiate (enemy42, GameObject.Find ("Enemy_Origin_pt42").transform.position, Quaternion.identity);	
+						Destroy (enemyIns14);
+						Destroy (enemyIns15);
+						Destroy (enemyIns16);
 				
-						Destroy (enemyIns27.gameObject);
+						Destroy (enemyIns27);
 
 
 		}
 
 		if(box.gameObject.tag=="cube9_1"){
 					base.Invoke("texture1",2f);
-						GameObject spawned18 = (GameObject)Instantiate (enemy18, GameObject.Find ("Enemy_Origin_pt18").transform.position, Quaternion.identity);	
-						GameObject spawned19 = (GameObject)Instantiate (enemy19, GameObject.Find ("Enemy_Origin_pt19").transform.position, Quaternion.identity);	
-						GameObject spawned20 = (GameObject)Instantiate (enemy20, GameObject.Find ("Enemy_Origin_pt20").transform.position, Quaternion.identity);	
+						enemyIns18 = (GameObject)Instantiate (enemy18, GameObject.Find ("Enemy_Origin_pt18").transform.position, Quaternion.identity);	
+						enemyIns19 = (GameObject)Instantiate (enemy19, GameObject.Find ("Enemy_Origin_pt19").transform.position, Quaternion.identity);	
+						enemyIns20 = (GameObject)Instantiate (enemy20, GameObject.Find ("Enemy_Origin_pt20").transform.position, Quaternion.identity);	
 
-						GameObject spawned21 = (GameObject)Instantiate (enemy21, GameObject.Find ("Enemy_Origin_pt21").transform.position, Quaternion.identity);	
+						enemyIns21 = (GameObject)Instantiate (enemy21, GameObject.Find ("Enemy_Origin_pt21").transform.position, Quaternion.identity);	
 
 
 		}
 
 		if(box.gameObject.tag=="cube8"){
 						base.Invoke("texture1",2f);
-						GameObject spawned26 = (GameObject)Instantiate (enemy26, GameObject.Find ("Enemy_Origin_pt26").transform.position, Quaternion.identity);	
+						enemyIns26 = (GameObject)Instantiate (enemy26, GameObject.Find ("Enemy_Origin_pt26").transform.position, Quaternion.identity);	
 			
-						GameObject spawned17 = (GameObject)Instantiate (enemy17, GameObject.Find ("Enemy_Origin_pt17").transform.position, Quaternion.identity);	
+						enemyIns17 = (GameObject)Instantiate (enemy17, GameObject.Find ("Enemy_Origin_pt17").transform.position, Quaternion.identity);	
 			
-						Destroy (enemyIns41.gameObject);
-						Destroy (enemyIns42.gameObject);
-						Destroy (enemyIns32.gameObject);
+						Destroy (enemyIns41);
+						Destroy (enemyIns42);
+						Destroy (enemyIns32);
 
 			
 
@@ -386,27 +381,25 @@ public class EnemyActive : MonoBehaviour {
 
 		}
 		if(box.gameObject.tag=="cube9_11"){
-						Destroy (enemyIns18.gameObject);
-						Destroy (enemyIns19.gameObject);
-						Destroy (enemyIns21.gameObject);
+						Destroy (enemyIns18);
+						Destroy (enemyIns19);
+						Destroy (enemyIns21);
 				}
 		if(box.gameObject.tag=="cube9last"){
-			Destroy (enemyIns37.gameObject);
-			Destroy (enemyIns38.gameObject);
-			Destroy (enemyIns39.gameObject);
+			Destroy (enemyIns37);
+			Destroy (enemyIns38);
+			Destroy (enemyIns39);
 		}
 
-		// enemyIns20 is destroyed before the new group spawns, so a failure there stops every
-		// spawn in this branch.
 		if(box.gameObject.tag=="cube9"){
-			Destroy (enemyIns20.gameObject);
+			Destroy (enemyIns20);
 			base.Invoke("texture1",2f);
-						GameObject spawned37 = (GameObject)Instantiate (enemy37, GameObject.Find ("Enemy_Origin_pt37").transform.position, Quaternion.identity);	
-						GameObject spawned38 = (GameObject)Instantiate (enemy38, GameObject.Find ("Enemy_Origin_pt38").transform.position, Quaternion.identity);	
-						GameObject spawned39 = (GameObject)Instantiate (enemy39, GameObject.Find ("Enemy_Origin_pt39").transform.position, Quaternion.identity);	
-						GameObject spawned40 = (GameObject)Instantiate (enemy40, GameObject.Find ("Enemy_Origin_pt40").transform.position, Quaternion.identity);	
-						GameObject spawned43 = (GameObject)Instantiate (enemy43, GameObject.Find ("Enemy_Origin_pt43").transform.position, Quaternion.identity);	
-						GameObject spawned44= (GameObject)Instantiate (enemy44, GameObject.Find ("Enemy_Origin_pt44").transform.position, Quaternion.identity);	
+						enemyIns37 = (GameObject)Instantiate (enemy37, GameObject.Find ("Enemy_Origin_pt37").transform.position, Quaternion.identity);	
+						enemyIns38 = (GameObject)Instantiate (enemy38, GameObject.Find ("Enemy_Origin_pt38").transform.position, Quaternion.identity);	
+						enemyIns39 = (GameObject)Instantiate (enemy39, GameObject.Find ("Enemy_Origin_pt39").transform.position, Quaternion.identity);	
+						enemyIns40 = (GameObject)Instantiate (enemy40, GameObject.Find ("Enemy_Origin_pt40").transform.position, Quaternion.identity);	
+						enemyIns43 = (GameObject)Instantiate (enemy43, GameObject.Find ("Enemy_Origin_pt43").transform.position, Quaternion.identity);	
+						enemyIns44 = (GameObject)Instantiate (enemy44, GameObject.Find ("Enemy_Origin_pt44").transform.position, Quaternion.identity);	
 
 
 		}

@@ -296,7 +296,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 					if(!isZombieHit)
 					{
 						isZombieHit = true;
-						Invoke("ZombieHitPlayer",1.3f);	
+						Invoke("SoliderHitPlayer",1.3f);	
 					}
 					
 				}

@@ -39,8 +39,8 @@ public class active : MonoBehaviour {
 		if(enemyIns1==null && startInsEnemy1)
 		{
 		    print (enemyIns1);
-			// The enemyIns fields are set only in Start. Once the first enemy of a slot is gone,
-			// the slot keeps respawning on its delay.
+			// Each respawn is kept in its enemyIns field, so the slot waits for that enemy to go
+			// before it spawns again.
 			Invoke("TopEnemyInvoke1",4.0f);
 			startInsEnemy1=false;
 		}
@@ -131,27 +131,27 @@ public class active : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Called by Invoke. The new instance is not stored in enemyIns1, and the slot is re-armed for
-	/// the next delay.
+	/// Called by Invoke. The new instance is kept in enemyIns1, and the slot is re-armed for the
+	/// next delay.
 	/// </summary>
 	void TopEnemyInvoke1 () {
 	    print("Recieved Invoke Call");
-		var a = (GameObject) Instantiate(enemy1,GameObject.Find("Enemy_Origin_pt14").transform.position, Quaternion.identity);
+		enemyIns1 = (GameObject) Instantiate(enemy1,GameObject.Find("Enemy_Origin_pt14").transform.position, Quaternion.identity);
 		startInsEnemy1=true;
 	    count1=count1+1;
 	}
 	void TopEnemyInvoke2 () {
-		var b = (GameObject) Instantiate(enemy2,GameObject.Find("Enemy_Origin_pt15").transform.position, Quaternion.identity);
+		enemyIns2 = (GameObject) Instantiate(enemy2,GameObject.Find("Enemy_Origin_pt15").transform.position, Quaternion.identity);
 		startInsEnemy2=true;
 		count2=count2+1;
 	}
 	void TopEnemyInvoke3 () {
-		var b = (GameObject) Instantiate(enemy3,GameObject.Find("Enemy_Origin_pt16").transform.position, Quaternion.identity);
+		enemyIns3 = (GameObject) Instantiate(enemy3,GameObject.Find("Enemy_Origin_pt16").transform.position, Quaternion.identity);
 		startInsEnemy3=true;
 		count3=count3+1;
 	}
 	void TopEnemyInvoke4 () {
-	    var b = (GameObject) Instantiate(enemy4,GameObject.Find("Enemy_Origin_pt17").transform.position, Quaternion.identity);
+	    enemyIns4 = (GameObject) Instantiate(enemy4,GameObject.Find("Enemy_Origin_pt17").transform.position, Quaternion.identity);
 		startInsEnemy4=true;
 		count4=count4+1;
 	}
@@ -160,22 +160,22 @@ public class active : MonoBehaviour {
 	/// Slots 5 to 8 use origin points pt18 to pt21.
 	/// </summary>
 	void TopEnemyInvoke5 () {
-		var c = (GameObject) Instantiate(enemy5,GameObject.Find("Enemy_Origin_pt18").transform.position, Quaternion.identity);
+		enemyIns5 = (GameObject) Instantiate(enemy5,GameObject.Find("Enemy_Origin_pt18").transform.position, Quaternion.identity);
 		startInsEnemy5=true;
 		count5=count5+1;
 	}
 	void TopEnemyInvoke6 () {
-		var b = (GameObject) Instantiate(enemy6,GameObject.Find("Enemy_Origin_pt19").transform.position, Quaternion.identity);
+		enemyIns6 = (GameObject) Instantiate(enemy6,GameObject.Find("Enemy_Origin_pt19").transform.position, Quaternion.identity);
 		startInsEnemy6=true;
 		count6=count6+1;
 	}
 	void TopEnemyInvoke7 () {
-		var b = (GameObject) Instantiate(enemy7,GameObject.Find("Enemy_Origin_pt20").transform.position, Quaternion.identity);
+		enemyIns7 = (GameObject) Instantiate(enemy7,GameObject.Find("Enemy_Origin_pt20").transform.position, Quaternion.identity);
 		startInsEnemy7=true;
 		count7=count7+1;
 	}
 	void TopEnemyInvoke8 () {
-		var b = (GameObject) Instantiate(enemy8,GameObject.Find("Enemy_Origin_pt21").transform.position, Quaternion.identity);
+		enemyIns8 = (GameObject) Instantiate(enemy8,GameObject.Find("Enemy_Origin_pt21").transform.position, Quaternion.identity);
 		startInsEnemy8=true;
 		count8=count8+1;
 	}
