@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class FPSController : MonoBehaviour {
 	public float speed = 6.0f;
-	public float turnSpeed = 60.0f;
+	public float turnSpeed = 30.0f;
 
 	// Update is called once per frame
 	void Update () {

@@ -45,7 +45,12 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
-			set { localRotation = parentT == null ? value : Quaternion.Inverse (parentT.rotation) * value; }
+			set
+			{
+				float m = (float)System.Math.Sqrt (value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+				value = new Quaternion (value.x / m, value.y / m, value.z / m, value.w / m);
+				localRotation = parentT == null ? value : Quaternion.Inverse (parentT.rotation) * value;
+			}
 		}
 
 		public Vector3 eulerAngles
