@@ -98,10 +98,10 @@ namespace UnityEngine
 			queued.Add (key);
 		}
 
+		/// <summary>A GUI button fires as the mouse is let go, so no button is held in that frame.</summary>
 		internal static void Click (Vector2 point)
 		{
 			queuedClick = point;
-			Hold (KeyCode.Mouse0, 1);
 		}
 
 		internal static void BeginFrame ()
