@@ -55,7 +55,7 @@ public static class Scenes
 		Add<Statusb>(player);
 		EnemyActive zones = Add<EnemyActive>(player);
 		SetAll(zones, soldier);
-		// At the enemies' middle height, so that a little tilt left by the camera's shake still aims at them.
+		// Below the marines' muzzles, so that a rocket aimed at the camera that misses comes down on the terrain.
 		GameObject fpsCamera = Obj("FPSCamera", player, new Vector3(0, 1, 0));
 		fpsCamera.tag = "MainCamera";
 		Camera view = fpsCamera.AddComponent<Camera>();

@@ -102,8 +102,15 @@ public class EnemyTests
 		Game.Frames (125);
 		// tank1 and tank3 fire: each is heard from the tank and from the camera's shake.
 		Assert.Equal (4, Heard ("bulletSound"));
-		Assert.True (view.GetComponent<shake> ().enabled);
-		Assert.True (Vector3.Distance (view.localPosition, Vector3.up) > 0);
+		// A shot mid-shake too leaves the camera where the first found it, still aiming ahead.
+		shake shaker = view.GetComponent<shake> ();
+		Assert.True (shaker.enabled);
+		shaker.Shake ();
+		Game.Frames (2);
+		shaker.Shake ();
+		Game.Frames (10);
+		Assert.Equal (0, Vector3.Distance (view.localPosition, Vector3.up), 3);
+		Assert.Equal (1, view.forward.z, 3);
 		// deactive and deactive3 saw their tanks' fire effects on.
 		Assert.False (tank.GetComponent<EnemyScript123> ().enabled || tank.GetComponent<NavMeshAgent> ().enabled);
 		Assert.False (GameObject.Find ("tank1").GetComponent<EnemyScript> ().enabled);

@@ -43,10 +43,13 @@ public class shake : MonoBehaviour
     }
     public void Shake()
     {
-        // The origin is captured at call time. Calling again mid-shake takes the current, already
-        // offset pose as the new origin.
-        originPosition = transform.position;
-        originRotation = transform.rotation;
+        // The origin is captured when a shake starts. A call mid-shake keeps it, so the camera is
+        // not left at an offset pose.
+        if (shake_intensity <= 0)
+        {
+            originPosition = transform.position;
+            originRotation = transform.rotation;
+        }
         shake_intensity = .2f;
         shake_decay = 0.05f;
         // This replaces the AudioSource clip, so any clip previously set on that source is swapped
