@@ -61,7 +61,7 @@ namespace UnityEngine
 			AnimationState s = this[name];
 			if (s == null || !s.playing)
 				return false;
-			return s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.wrapMode == WrapMode.ClampForever || Time.time - s.started < s.length;
+			return s.wrapMode == WrapMode.Loop || Time.time - s.started < s.length;
 		}
 	}
 

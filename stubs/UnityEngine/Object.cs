@@ -31,14 +31,6 @@ namespace UnityEngine
 		public override int GetHashCode () { return base.GetHashCode (); }
 		public override string ToString () { return Alive (this) ? name + " (" + GetType ().Name + ")" : "null"; }
 
-		public static Object Instantiate (Object original)
-		{
-			if (!Alive (original))
-				throw new ArgumentException ("The Object you want to instantiate is null.");
-			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
-			return Instantiate (original, source.transform.position, source.transform.rotation);
-		}
-
 		/// <summary>A deep copy of the object's GameObject with its children and components; references
 		/// inside the copy point at the copy's own parts. Given a component, returns the copy's one.</summary>
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
@@ -125,8 +117,6 @@ namespace UnityEngine
 		[NonSerialized] internal bool activeSelf_ = true;
 		[NonSerialized] internal bool prefab;
 		public string tag = "Untagged";
-
-		public GameObject () : this ("New Game Object") { }
 
 		public GameObject (string name)
 		{
@@ -299,9 +289,9 @@ namespace UnityEngine
 	}
 
 	public enum Space { World, Self }
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-	public enum RuntimePlatform { WindowsEditor = 7, LinuxPlayer = 13, Android = 11 }
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
-	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RuntimePlatform { WindowsEditor = 7, LinuxPlayer = 13 }
+	public enum AndroidActivityIndicatorStyle { Large = 0, InversedSmall = 3 }
+	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
 }

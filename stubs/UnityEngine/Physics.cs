@@ -82,8 +82,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
-		public Rigidbody rigidbody { get { return collider.Body; } }
 	}
 
 	public struct RaycastHit
@@ -91,7 +89,6 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 point, normal;
 		public float distance;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct Ray
