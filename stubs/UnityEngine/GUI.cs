@@ -137,8 +137,6 @@ namespace UnityEngine
 		public static bool GetKey (KeyCode key) { return held.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return down.Contains (key); }
 		public static bool anyKey { get { return held.Count > 0; } }
-		public static bool GetMouseButton (int button) { return held.Contains (KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonDown (int button) { return down.Contains (KeyCode.Mouse0 + button); }
 		public static bool GetButton (string buttonName) { return Button (buttonName).Any (held.Contains); }
 		public static bool GetButtonDown (string buttonName) { return Button (buttonName).Any (down.Contains); }
 

@@ -31,11 +31,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool Holds (Vector3 p, Vector3 center)
-		{
-			Vector3 d = p - center, h = HalfSize;
-			return Math.Abs (d.x) < h.x && Math.Abs (d.y) < h.y && Math.Abs (d.z) < h.z;
-		}
 	}
 
 	public class BoxCollider : Collider
@@ -135,8 +130,7 @@ namespace UnityEngine
 			Rigidbody ba = a.Body, bb = b.Body;
 			if ((ba == null && bb == null) || ba == bb)
 				return false;
-			Vector3 d = a.WorldCenter - b.WorldCenter, h = a.HalfSize + b.HalfSize;
-			return Math.Abs (d.x) < h.x && Math.Abs (d.y) < h.y && Math.Abs (d.z) < h.z;
+			return Within (a.WorldCenter - b.WorldCenter, a.HalfSize + b.HalfSize);
 		}
 
 		static void Move (Rigidbody body, List<Collider> colliders, float dt, HashSet<Tuple<Collider, Collider>> now)
@@ -165,6 +159,7 @@ namespace UnityEngine
 				body.velocity = Vector3.zero;
 		}
 
+		/// <summary>An offset d from a box's centre lies inside its half sizes h.</summary>
 		static bool Within (Vector3 d, Vector3 h)
 		{
 			return Math.Abs (d.x) < h.x && Math.Abs (d.y) < h.y && Math.Abs (d.z) < h.z;
@@ -206,7 +201,6 @@ namespace UnityEngine
 		}
 
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo) { return Raycast (ray.origin, ray.direction, out hitInfo, float.PositiveInfinity); }
-		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float distance) { return Raycast (ray.origin, ray.direction, out hitInfo, distance); }
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { return Raycast (origin, direction, out hitInfo, float.PositiveInfinity); }
 
 		/// <summary>The nearest collider that is no trigger, skipping one that holds the origin.</summary>
@@ -218,7 +212,7 @@ namespace UnityEngine
 			foreach (var c in Host.objects.Where (g => g.InScene).SelectMany (g => g.components.OfType<Collider> ()).ToList ()) {
 				Vector3 center = c.WorldCenter;
 				float t;
-				if (!c.Live || c.isTrigger || c.Holds (origin, center) || !Enter (origin, dir, center, c.HalfSize, out t) || t > best)
+				if (!c.Live || c.isTrigger || Within (origin - center, c.HalfSize) || !Enter (origin, dir, center, c.HalfSize, out t) || t > best)
 					continue;
 				best = t;
 				Vector3 p = origin + dir * t, d = p - center, h = c.HalfSize;
