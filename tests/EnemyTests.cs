@@ -72,6 +72,21 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void LatchedZonesSpawnOnlyOnTheFirstEntryButCubedis3OnEach ()
+	{
+		// In and out of cube (z 3), cube3 (z 27) and cubedis3 (z 12), twice each.
+		GameObject player = At (2, 0);
+		foreach (float z in new float[] { 3, 3, 27, 27, 12, 12 })
+		{
+			player.transform.position = new Vector3 (0, 0.01f, z);
+			Game.Frames (1);
+			player.transform.position = new Vector3 (0, 0.01f, 0);
+			Game.Frames (1);
+		}
+		Assert.Equal ("1,2,5,10,10,10,11,11,11,12,12,12,13,13,13", Soldiers ());
+	}
+
+	[Fact]
 	public void RespawnerRefillsASlotOnlyOnceItsEnemyIsGoneUpToItsLimit ()
 	{
 		// In cube4's zone, with no other zone's soldiers on the line of fire.
@@ -119,6 +134,27 @@ public class EnemyTests
 		shell.transform.position = new Vector3 (shell.transform.position.x, 0.1f, shell.transform.position.z);
 		Game.Frames (1);
 		Assert.True (shell == null);
+	}
+
+	[Fact]
+	public void EachTankStandsOnlyWithinItsOwnRange ()
+	{
+		GameObject player = At (2, 0);
+		// The older scripts cut the distance to whole units, so they stand from 6, not from just beyond 5.
+		var ranges = new[] { Tuple.Create ("tank1", 6f, 60f), Tuple.Create ("tank2", 6f, 70f), Tuple.Create ("tank3", 6f, 40f), Tuple.Create ("tank4", 5f, 5000f) };
+		foreach (var range in ranges)
+		{
+			Transform tank = GameObject.Find (range.Item1).transform;
+			foreach (float d in new[] { range.Item2 - 0.1f, range.Item2 + 0.5f, range.Item3 - 0.5f, range.Item3 + 0.5f })
+			{
+				// The agent moves before the scripts' Update, so the frame after shows what it chose.
+				player.transform.position = tank.position + tank.forward * d;
+				Game.Frames (1);
+				Vector3 was = tank.position;
+				Game.Frames (1);
+				Assert.Equal (d < range.Item2 || d > range.Item3, Vector3.Distance (was, tank.position) > 0);
+			}
+		}
 	}
 
 	/// <summary>Waits for M1's next rocket, pauses so that only the rocket acts, puts the player at z
@@ -179,6 +215,29 @@ public class EnemyTests
 		GamePlay.playerHealth = 0;
 		Game.Frames (1);
 		Assert.True (clips.IsPlaying ("idleAnim") && !clips.IsPlaying ("moveAnim"));
+	}
+
+	[Fact]
+	public void MarineHoldsBeyondThirtyUnitsThenTurnsBetweenCoverAndFireEveryFourSeconds ()
+	{
+		GameObject player = At (2, 60);
+		MarineTroopHitDownToRunc m1 = M ("M1");
+		Game.Frames (60);
+		Assert.Equal (110, m1.transform.position.z);
+		player.transform.position = new Vector3 (0, 0.01f, 90);
+		Animation clips = m1.model.animation;
+		string turns = "", last = null;
+		for (int f = 0; f < 1300; f++)
+		{
+			// Kept alive through the turns.
+			GamePlay.playerHealth = 1000;
+			Game.Frames (1);
+			string now = clips.IsPlaying ("takeCoverAnim") ? "cover" : clips.IsPlaying ("attackAnim") ? "fire" : "run";
+			if (now != last)
+				turns += now + " " + f / 60 + " ";
+			last = now;
+		}
+		Assert.Equal ("run 0 cover 5 fire 9 cover 13 fire 17 cover 21 ", turns);
 	}
 
 	[Fact]

@@ -95,6 +95,27 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void PauseIgnoresEscapeAndOnLevelTwoResumeWakesOnlyM1 ()
+	{
+		Play (3);
+		Host.Press (KeyCode.Escape);
+		Game.Frames (2);
+		Host.Press (KeyCode.Escape);
+		Game.Frames (2);
+		Assert.True (GamePlay.isPause);
+		Game.Click ("style4");
+		Assert.True (Get<MarineTroopHitDownToRunc> ("M1").enabled);
+		Assert.False (Get<MarineTroopHitDownToRunc> ("M2").enabled);
+		// Death while paused shows the game-over screen, not the pause dialog.
+		Host.Press (KeyCode.Escape);
+		Game.Frames (2);
+		GamePlay.playerHealth = 0;
+		Game.Frames (1);
+		Assert.NotNull (Game.Find ("texture levelFail"));
+		Assert.Null (Game.Find ("texture gamePause"));
+	}
+
+	[Fact]
 	public void GameOverSavesBestOnceShowsOneAdAndRetriesOrLeaves ()
 	{
 		Play (2);
@@ -193,7 +214,7 @@ public class LevelTests
 	public void LevelClearStopsControlsUnlocksShowsOneAdAndItsScreen ()
 	{
 		// Scene, button, the scene it loads: next, retry and menu; scene 4 has retry and menu only.
-		var cases = new[] { new[] { 2, 0, 3 }, new[] { 2, 6, 2 }, new[] { 2, 1, 0 }, new[] { 4, 6, 4 }, new[] { 4, 1, 0 } };
+		var cases = new[] { new[] { 2, 0, 3 }, new[] { 2, 6, 2 }, new[] { 2, 1, 0 }, new[] { 3, 0, 4 }, new[] { 4, 6, 4 }, new[] { 4, 1, 0 } };
 		foreach (int[] c in cases)
 		{
 			Play (c[0]);
@@ -207,12 +228,18 @@ public class LevelTests
 			Assert.Null (Game.Find ("texture flevelClear"));
 			Game.Frames (60);
 			Assert.NotNull (Game.Find ("texture flevelClear"));
-			Assert.Equal (c[0] == 2, Game.Find ("button style0") != null);
+			Assert.Equal (c[0] < 4, Game.Find ("button style0") != null);
 			Assert.Equal (1, Count ("[ad] interstitial"));
 			Assert.Equal (clock, TimerClass.myTimer);
 			Game.Click ("style" + c[1]);
 			Assert.Equal (c[2], Application.loadedLevel);
 			Assert.Equal (2, Count ("[scene]"));
 		}
+		// Scene 5 saves Level4.
+		Play (5);
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag ("Enemy"))
+			Object.Destroy (enemy);
+		Game.Frames (3);
+		Assert.Equal (1, PlayerPrefs.GetInt ("Level4"));
 	}
 }

@@ -111,6 +111,28 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void PagesDrawNeitherPlayNorLockForOtherKeyValuesAndOnlyTheirTitleOnceClosed ()
+	{
+		Menu ();
+		Game.Click ("style1");
+		Game.Click ("style25");
+		// Level1 at 2 is neither cleared nor locked: no play button, no lock, no tap hint.
+		PlayerPrefs.SetInt ("Level1", 2);
+		Game.Frames (60);
+		Assert.Equal ("soundDialogue levelbg style6 frame style25 style26", Textures ());
+		// A page whose own key is set shows only its title.
+		PlayerPrefs.SetInt ("leveltwo", 1);
+		Game.Frames (1);
+		Assert.Equal ("soundDialogue levelbg style6 leveltex2", Textures ());
+		PlayerPrefs.SetInt ("leveltwo", 0);
+		Game.Frames (1);
+		Game.Click ("style25");
+		PlayerPrefs.SetInt ("levelthree", 1);
+		Game.Frames (1);
+		Assert.Equal ("soundDialogue levelbg style6 LockTex leveltex3", Textures ());
+	}
+
+	[Fact]
 	public void MoreAppsAndShareOpenTheirLinks ()
 	{
 		Menu ();
@@ -172,6 +194,20 @@ public class MenuTests
 			Assert.Equal (2 + i, Application.loadedLevel);
 			Assert.DoesNotContain (true, Levels ());
 		}
+	}
+
+	[Fact]
+	public void LoadingWithNoLevelPickedStaysAndStartsTheBarOver ()
+	{
+		Game.Load (1);
+		menu_all.level11 = menu_all.level2 = menu_all.level3 = menu_all.level4 = false;
+		Game.Frames (10);
+		Assert.Equal ("bullet", Textures ());
+		Game.Frames (150);
+		Assert.Equal ("bullet", Textures ());
+		Game.Frames (30);
+		Assert.Equal ("green bullet", Textures ());
+		Assert.Equal (1, Application.loadedLevel);
 	}
 
 	[Fact]
