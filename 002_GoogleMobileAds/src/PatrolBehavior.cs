@@ -10,8 +10,6 @@ public class PatrolBehavior : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (points.Length == 0)
-			return;
 		Vector3 target = points [current].position;
 		if (Vector3.Distance (transform.position, target) < 0.1f)
 		{

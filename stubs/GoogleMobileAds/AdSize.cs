@@ -1,15 +1,10 @@
-// Stand-in for the ad service's banner size: a width and a height.
+// Stand-in for the ad service's banner size: the banner client takes it and asks nothing of it.
 namespace GoogleMobileAds.Api
 {
 	public class AdSize
 	{
 		public AdSize (int width, int height)
 		{
-			Width = width;
-			Height = height;
 		}
-
-		public int Width { get; private set; }
-		public int Height { get; private set; }
 	}
 }

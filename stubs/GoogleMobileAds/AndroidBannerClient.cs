@@ -1,5 +1,5 @@
-// Stand-in for the ad service's Android banner client: it keeps its listener and its view's state;
-// there is no ad network here, so every load tells the listener that no ad could load.
+// Stand-in for the ad service's Android banner client: there is no ad network here, so every load
+// tells the listener that no ad could load, and the view calls do nothing.
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Common;
 
@@ -8,11 +8,6 @@ namespace GoogleMobileAds.Android
 	internal class AndroidBannerClient : IGoogleMobileAdsBannerClient
 	{
 		private readonly IAdListener listener;
-		internal string adUnitId;
-		internal AdSize adSize;
-		internal AdPosition position;
-		internal bool created;
-		internal bool shown;
 
 		public AndroidBannerClient (IAdListener listener)
 		{
@@ -21,11 +16,6 @@ namespace GoogleMobileAds.Android
 
 		public void CreateBannerView (string adUnitId, AdSize adSize, AdPosition position)
 		{
-			this.adUnitId = adUnitId;
-			this.adSize = adSize;
-			this.position = position;
-			created = true;
-			shown = true;
 		}
 
 		public void LoadAd (AdRequest request)
@@ -35,18 +25,14 @@ namespace GoogleMobileAds.Android
 
 		public void ShowBannerView ()
 		{
-			shown = created;
 		}
 
 		public void HideBannerView ()
 		{
-			shown = false;
 		}
 
 		public void DestroyBannerView ()
 		{
-			created = false;
-			shown = false;
 		}
 	}
 }

@@ -61,14 +61,13 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1f;
 		public bool isKinematic;
 		public RigidbodyConstraints constraints;
 		[NonSerialized] internal Vector3? target;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		/// <summary>Over one physics step of 0.02 s.</summary>
-		public void AddForce (Vector3 force) { velocity += force * 0.02f / mass; }
+		public void AddForce (Vector3 force) { velocity += force * 0.02f; }
 		/// <summary>Taken at the next physics step.</summary>
 		public void MovePosition (Vector3 position) { target = position; }
 	}
