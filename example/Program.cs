@@ -58,10 +58,7 @@ public static class Program
 			Console.WriteLine("camera none");
 		else
 		{
-			// What a shot would hit: past the player's own body, as GunHanddle's shot passes it.
-			Ray ray = camera.ViewportPointToRay(new Vector3(.5f, .5f, 0));
-			while (Physics.Raycast(ray, out hit) && hit.collider.transform.root == camera.transform.root)
-				ray.origin = hit.point + ray.direction * 0.01f;
+			Physics.Raycast(camera.ViewportPointToRay(new Vector3(.5f, .5f, 0)), out hit);
 			Console.WriteLine("camera " + V(camera.transform.position) + " facing " + V(camera.transform.forward) + " fov " + F(camera.fieldOfView)
 				+ " aims " + (hit.collider != null ? hit.collider.name : "nothing"));
 		}

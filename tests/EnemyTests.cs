@@ -282,5 +282,14 @@ public class EnemyTests
 		Assert.Equal (6, GameObject.Find ("Radar").transform.eulerAngles.y, 1);
 		// Of cube's soldiers 1, 2 and 5, standing in line ahead, the centre of the screen aims at 1.
 		Assert.Equal ("1", Slots ("head", g => g.renderer.enabled));
+		// Tanks' shots shake the camera of the walking player: it stays on his head, so once 1 is
+		// shot the centre of the screen aims at 2, which shows its head.
+		Walk (570);
+		Assert.True (Heard ("bulletSound") > 0);
+		Vector3 head = GameObject.Find ("Player").transform.position + Vector3.up;
+		Assert.Equal (0, Vector3.Distance (GameObject.Find ("FPSCamera").transform.position, head), 3);
+		Host.Press (KeyCode.Mouse0);
+		Game.Frames (30);
+		Assert.Equal ("2", Slots ("head", g => g.renderer.enabled));
 	}
 }

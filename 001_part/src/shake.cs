@@ -29,9 +29,10 @@ public class shake : MonoBehaviour
         if (shake_intensity > 0)
         {
             // Each frame offsets the camera from the stored origin, not from its current pose, so
-            // offsets do not accumulate while shaking.
-            transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
-            transform.rotation = new Quaternion(
+            // offsets do not accumulate while shaking. Both are in the parent's space, so the camera
+            // stays on the player as he moves.
+            transform.localPosition = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
+            transform.localRotation = new Quaternion(
             originRotation.x + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * .2f,
             originRotation.y + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * .2f,
             originRotation.z + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * .2f,
@@ -43,12 +44,12 @@ public class shake : MonoBehaviour
     }
     public void Shake()
     {
-        // The origin is captured when a shake starts. A call mid-shake keeps it, so the camera is
-        // not left at an offset pose.
+        // The origin is captured, in the parent's space, when a shake starts. A call mid-shake
+        // keeps it, so the camera is not left at an offset pose.
         if (shake_intensity <= 0)
         {
-            originPosition = transform.position;
-            originRotation = transform.rotation;
+            originPosition = transform.localPosition;
+            originRotation = transform.localRotation;
         }
         shake_intensity = .2f;
         shake_decay = 0.05f;

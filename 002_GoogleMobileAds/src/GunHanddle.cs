@@ -19,9 +19,6 @@ public class GunHanddle : MonoBehaviour {
 	void Fire () {
 		Ray ray = Camera.main.ViewportPointToRay (new Vector3 (.5f, .5f, 0));
 		RaycastHit hit;
-		// The shot passes the player's own body, which a shaking camera can be left behind.
-		while (Physics.Raycast (ray, out hit) && hit.collider.transform.root == transform.root)
-			ray.origin = hit.point + ray.direction * 0.01f;
 		if (Physics.Raycast (ray, out hit) && (hit.collider.tag == "Enemy" || hit.collider.tag == "head"))
 		{
 			GameObject enemy = hit.collider.transform.root.gameObject;
