@@ -129,11 +129,22 @@ public class EnemyTests
 		// deactive and deactive3 saw their tanks' fire effects on.
 		Assert.False (tank.GetComponent<EnemyScript123> ().enabled || tank.GetComponent<NavMeshAgent> ().enabled);
 		Assert.False (GameObject.Find ("tank1").GetComponent<EnemyScript> ().enabled);
-		// A shell that comes down on the terrain goes at once.
-		GameObject shell = GameObject.Find ("Shell(Clone)");
-		shell.transform.position = new Vector3 (shell.transform.position.x, 0.1f, shell.transform.position.z);
-		Game.Frames (1);
-		Assert.True (shell == null);
+		// Beside the four tanks, which stand facing the start, their shells still fly at him and go at
+		// once on the terrain at his feet.
+		Game.Load (2);
+		player = GameObject.Find ("Player");
+		player.transform.position = new Vector3 (0, 0.01f, 90);
+		GameObject[] shells = { };
+		while (shells.Length == 0)
+		{
+			Game.Frames (1);
+			shells = GameObject.FindGameObjectsWithTag ("Untagged").Where (g => g.name == "Shell(Clone)").ToArray ();
+		}
+		Assert.Equal (4, shells.Length);
+		foreach (GameObject shell in shells)
+			Assert.Equal (1, Vector3.Dot (shell.rigidbody.velocity.normalized, (player.transform.position - shell.transform.position).normalized), 3);
+		Game.Frames (10);
+		Assert.DoesNotContain (shells, shell => shell);
 	}
 
 	[Fact]
@@ -192,6 +203,8 @@ public class EnemyTests
 	public void MarineRunsToCoverByTheTimerTakesCoverAndFiresInTurnStopsOnPauseAndIdlesOnceThePlayerIsDead ()
 	{
 		At (2, 90);
+		// The tanks stand aside, so that no shell at the player lies in the marine's way.
+		GameObject.Find ("Tanks").SetActive (false);
 		MarineTroopHitDownToRunc m1 = M ("M1");
 		Animation clips = m1.model.animation;
 		Game.Frames (330);
@@ -257,6 +270,7 @@ public class EnemyTests
 		foreach (int scene in new[] { 5, 2 })
 		{
 			At (scene, 90);
+			GameObject.Find ("Tanks").SetActive (false);
 			Game.Frames (330);
 			Assert.Equal (scene == 2, M ("M2").enabled && M ("M4").enabled);
 			Assert.Equal (scene != 2, GameObject.Find ("M3").GetComponent<PatrolBehavior> ().enabled);

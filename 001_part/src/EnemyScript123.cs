@@ -77,7 +77,7 @@ public class EnemyScript123 : MonoBehaviour
 			Rigidbody bulletFire = (Rigidbody) Instantiate (bullet, enemyTurretPosition.position, enemyTurretPosition.rotation);
 			//enemy bullet take the target position
 			bulletFire.transform.LookAt(navTarget.transform);
-			bulletFire.rigidbody.AddForce(transform.forward * 25000);
+			bulletFire.rigidbody.AddForce(bulletFire.transform.forward * 25000);
 			// Removed 0.5 s after firing even without a hit.
 			Destroy(bulletFire.gameObject,0.5f);
 			nextFire = Time.time+ fireRate;

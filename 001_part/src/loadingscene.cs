@@ -12,7 +12,7 @@ public class loadingscene : MonoBehaviour {
 	float SW;
 	float SH;
 	// Use this for initialization
-	public 	loadingscene()
+	void Awake ()
 	{
 		SW=Screen.width;
    		SH=Screen.height;

@@ -68,10 +68,10 @@ public class menu_all : MonoBehaviour
     public GameObject texture;
     public Texture nextLevelf,backLevel;
     /// <summary>
-    /// Captured once when the component is created, so a later resolution or orientation change
-    /// does not resize rectangles built from SW and SH.
+    /// Captured once when the menu wakes, so a later resolution or orientation change does not
+    /// resize rectangles built from SW and SH.
     /// </summary>
-    private float SW = Screen.width, SH = Screen.height;
+    private float SW, SH;
     bool soundSetting;
     public Texture texNo;
     public Texture texYes;
@@ -100,6 +100,9 @@ public class menu_all : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
 	{
+        SW = Screen.width;
+        SH = Screen.height;
+        rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         // Any value other than "False", including a key that was never written, is treated as on
         // and saved as "True". Later string checks then see only the two values.
         if (PlayerPrefs.GetString("MusicOn") == "False")
@@ -130,7 +133,7 @@ public class menu_all : MonoBehaviour
             PlayerPrefs.Save();
         }
 	}
-    private Rect rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
+    private Rect rectTryMe;
     void Start()
     {
         // Delay only sets splash to true, so the splash screen is already showing from its initial
@@ -175,6 +178,7 @@ public class menu_all : MonoBehaviour
         splash = false;
         menu = true;
         background = true;
+        CancelInvoke("Delay2");
     }
 
     void OnGUI()

@@ -40,6 +40,11 @@ public class shake : MonoBehaviour
             // Starting from 0.2 with a decay of 0.05, the shake lasts about four frames. Its
             // length is set in frames, not seconds.
             shake_intensity -= shake_decay;
+            if (shake_intensity <= 0)
+            {
+                transform.localPosition = originPosition;
+                transform.localRotation = originRotation;
+            }
         }
     }
     public void Shake()

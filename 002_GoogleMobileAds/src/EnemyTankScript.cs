@@ -61,8 +61,8 @@ public class EnemyTankScript : MonoBehaviour
         if(Time.time > nextFire){
             Rigidbody firedBullet = (Rigidbody)Instantiate(bullet, enemyTurretPosition.position,enemyTurretPosition.rotation);
             firedBullet.transform.LookAt(navTarget.transform);
-            // The force uses the tank's forward direction, not the shell's LookAt facing.
-            firedBullet.rigidbody.AddForce(transform.forward * 25000);
+            // The force follows the shell's LookAt facing, not the hull's.
+            firedBullet.rigidbody.AddForce(firedBullet.transform.forward * 25000);
             // Shells last 0.5 seconds.
             Destroy(firedBullet.gameObject, 0.5f);
             nextFire = Time.time + fireRate;

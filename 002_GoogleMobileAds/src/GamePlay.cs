@@ -9,11 +9,10 @@ public class GamePlay : MonoBehaviour
 	public active script;
 	public  static  int score;
 	/// <summary>
-	/// The screen size is read once, when the component is created. Layouts below reuse these
-	/// values.
+	/// The screen size is read once, when the level starts. Layouts below reuse these values.
 	/// </summary>
-	private float SW = Screen.width;
-	private float SH = Screen.height;	
+	private float SW;
+	private float SH;	
 	private int bestScore;
 		
 	public static bool isPause;
@@ -108,6 +107,8 @@ public class GamePlay : MonoBehaviour
 
 	void Start()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 		isPause = false;
 		Time.timeScale = 1;
 		enemyscript.enabled=true;
