@@ -262,7 +262,8 @@ public static class Scenes
 		Set(script, "player", player.transform);
 		Set(script, "flamePos", muzzle);
 		Set(script, "stopHealthCamera", view);
-		Set(script, "healthreduce", 1f);
+		// What the marine's ray takes a second.
+		Set(script, "healthreduce", 60f);
 		AnimationClip[] clips = Fields(script).Select(f => f.GetValue(script)).OfType<AnimationClip>().ToArray();
 		States(marine.AddComponent<Animation>(), clips, "Dying_squat", "Dying_on_back", "Dying_on_belt", "MG_Die_on_belt");
 		States(model.AddComponent<Animation>(), clips, "hit1", "fallBack", "fallToFace");

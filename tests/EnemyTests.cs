@@ -69,6 +69,18 @@ public class EnemyTests
 		Walk (145);
 		Assert.True (respawner.enabled);
 		Assert.EndsWith ("14,15,16,17", Soldiers ());
+		// Past cube4, so the respawner stays off: cube2, cube3, cubedis6 (removes 6 to 8), cube5 (14 to
+		// 16, removes 11 to 13), cube7 (22 to 25), cube6 (41, 42, removes 14 to 16), cube9_1 (18 to 21),
+		// cube9_11 (removes 18, 19, 21), cube9 (removes 20, 37 to 40, 43, 44), cube9last (removes 37 to 39).
+		GameObject player = At (2, 0);
+		foreach (float z in new float[] { 9, 27, 21, 33, 36, 39, 42, 48, 54, 51 })
+		{
+			player.transform.position = new Vector3 (0, 0.01f, z);
+			Game.Frames (1);
+			player.transform.position = new Vector3 (0, 0.01f, 0);
+			Game.Frames (1);
+		}
+		Assert.Equal ("9,10,22,23,24,25,40,41,42,43,44", Soldiers ());
 	}
 
 	[Fact]
@@ -191,12 +203,17 @@ public class EnemyTests
 	}
 
 	[Fact]
-	public void RocketTakesItsDamageAndOneFromThePlayerButOnlyExplodesOnTheTerrain ()
+	public void RocketTakesItsDamageAndOneFromThePlayerAndExplodesOnTheTerrainOrAWall ()
 	{
 		GameObject player = At (2, 90);
 		Assert.Equal (3 + 10 + 1, Rocket (player, 90));
 		// The player steps back out of its way: it flies on down to the terrain.
 		Assert.Equal (3, Rocket (player, 87));
+		// A wall, untagged as objects are by default, between the marine in cover and the player.
+		GameObject wall = new GameObject ("Wall");
+		wall.transform.position = new Vector3 (2.5f, 1, 88);
+		wall.AddComponent<BoxCollider> ().size = new Vector3 (1, 4, 6);
+		Assert.Equal (3, Rocket (player, 90));
 	}
 
 	[Fact]
@@ -212,8 +229,12 @@ public class EnemyTests
 		Assert.True (clips.IsPlaying ("takeCoverAnim"));
 		Game.Frames (240);
 		Assert.True (m1.indicator1.activeSelf && clips.IsPlaying ("attackAnim"));
-		// Its ray takes 1 (activeCube the other 3), and a bullet follows.
+		// Its ray takes 1 (activeCube the other 3), and a bullet follows; in a frame half as long, as
+		// at 120 frames a second, both take half.
 		Assert.Equal (4, Drop (1));
+		Time.timeScale = 0.5f;
+		Assert.Equal (2, Drop (1));
+		Time.timeScale = 1;
 		Game.Frames (40);
 		Assert.NotNull (GameObject.Find ("Bullet(Clone)"));
 		GamePlay.isPause = true;
@@ -261,6 +282,12 @@ public class EnemyTests
 		Game.Frames (900);
 		Assert.Contains ("[audio] zombieAttack1\n[audio] zombieAttack1\n", Game.Output);
 		Assert.True (Heard ("zombieAttack1") >= 4);
+		// Its ray too takes 1 a frame, and half in a frame half as long.
+		Assert.True (Enumerable.Range (0, 600).Any (f => Drop (1) > 0));
+		Assert.Equal (1, Drop (1));
+		Time.timeScale = 0.5f;
+		Assert.Equal (0.5f, Drop (1));
+		Time.timeScale = 1;
 	}
 
 	[Fact]
@@ -287,12 +314,14 @@ public class EnemyTests
 	public void LightsBlinkEachSecondTheRadarTurnsAndTheHeadAimedAtShows ()
 	{
 		Game.Load (2);
+		// A seventh light beside the scene's six blinks with them.
+		new GameObject ("Light7").AddComponent<Light> ().gameObject.tag = "Light";
 		Light[] lights = GameObject.FindGameObjectsWithTag ("Light").Select (g => g.GetComponent<Light> ()).ToArray ();
 		// Half a second: the lights blinked off at 0.1 s, on again at 1.1 s; the radar turns 4 degrees a second.
 		Walk (30);
-		Assert.Equal (6, lights.Count (l => !l.enabled));
+		Assert.Equal (7, lights.Count (l => !l.enabled));
 		Game.Frames (60);
-		Assert.Equal (6, lights.Count (l => l.enabled));
+		Assert.Equal (7, lights.Count (l => l.enabled));
 		Assert.Equal (6, GameObject.Find ("Radar").transform.eulerAngles.y, 1);
 		// Of cube's soldiers 1, 2 and 5, standing in line ahead, the centre of the screen aims at 1.
 		Assert.Equal ("1", Slots ("head", g => g.renderer.enabled));

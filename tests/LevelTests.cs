@@ -213,8 +213,8 @@ public class LevelTests
 	[Fact]
 	public void LevelClearStopsControlsUnlocksShowsOneAdAndItsScreen ()
 	{
-		// Scene, button, the scene it loads: next, retry and menu; scene 4 has retry and menu only.
-		var cases = new[] { new[] { 2, 0, 3 }, new[] { 2, 6, 2 }, new[] { 2, 1, 0 }, new[] { 3, 0, 4 }, new[] { 4, 6, 4 }, new[] { 4, 1, 0 } };
+		// Scene, button, the scene it loads: next, retry and menu; scenes 4 and 5 have retry and menu only.
+		var cases = new[] { new[] { 2, 0, 3 }, new[] { 2, 6, 2 }, new[] { 2, 1, 0 }, new[] { 3, 0, 4 }, new[] { 4, 6, 4 }, new[] { 4, 1, 0 }, new[] { 5, 6, 5 } };
 		foreach (int[] c in cases)
 		{
 			Play (c[0]);
@@ -235,11 +235,5 @@ public class LevelTests
 			Assert.Equal (c[2], Application.loadedLevel);
 			Assert.Equal (2, Count ("[scene]"));
 		}
-		// Scene 5 saves Level4.
-		Play (5);
-		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag ("Enemy"))
-			Object.Destroy (enemy);
-		Game.Frames (3);
-		Assert.Equal (1, PlayerPrefs.GetInt ("Level4"));
 	}
 }

@@ -43,7 +43,7 @@ void OnCollisionEnter(Collision collision)
 		}
 
 	}
-	 else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag=="untagged")
+	 else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag=="Untagged")
 	{
 		bullet.gameObject.SetActive(false);
 		var PropExplosion = Instantiate (prefebExplosion, this.transform.position, this.transform.rotation) as GameObject;

@@ -3,13 +3,13 @@ using UnityEngine;
 public class Flickering : MonoBehaviour {
 	
 	/// <summary>
-	/// Fixed size 6: more than 6 tagged lights overflows the array, and fewer leave null slots that
-	/// Blink dereferences.
+	/// Sized again in Start to the lights tagged "Light", however many the scene holds.
 	/// </summary>
 	[SerializeField] private Light[] _lights = new Light[6]; 
 
 	void Start () {
 		GameObject[] lights = GameObject.FindGameObjectsWithTag("Light");
+		_lights = new Light[lights.Length];
 		for (int i = 0; i < lights.Length; i++)
 		{
 			_lights[i] = lights[i].GetComponent<Light>();

@@ -340,7 +340,7 @@ public class GamePlay : MonoBehaviour
 		}
 		if(GUI.Button(new Rect(SW*0.385f,Screen.height*0.28f,Screen.width*0.25f,Screen.height*0.120f), string.Empty, guiSkin.customStyles[4]))
 		{
-			AudioListener.volume = 1;
+			AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "False" ? 0 : 1;
 			if (Application.loadedLevel ==2) 
 			{
 				Tank.SetActive(true);

@@ -264,15 +264,15 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 			
 			if (Physics.Raycast(flamePos.position , direction , out hit))
 			{
-				// Health drops on every frame the firing clip plays and the ray reaches the player
-				// or camera, independent of i.
+				// Health drops by healthreduce a second while the firing clip plays and the ray
+				// reaches the player or camera, independent of i.
 				if(hit.collider.tag == "Player" || hit.collider.tag=="MainCamera")
 				{
 					// No damage is dealt while health is locked, the health camera is disabled, or
 					// the game is paused.
 					if(!CameraStatus.isHealthStop && stopHealthCamera.enabled && !GamePlay.isPause)
 					{
-						GamePlay.playerHealth -= healthreduce;
+						GamePlay.playerHealth -= healthreduce * Time.deltaTime;
 						
 					}
 				}		   
@@ -364,9 +364,9 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Creates a separate object positioned at the sound's source; minDistance 20 keeps it at full
-	/// volume out to 20 units. The clip also plays on this object's own AudioSource at a volume
-	/// scale of 2.
+	/// Creates a separate object positioned at the sound's source, removed once the clip has played;
+	/// minDistance 20 keeps it at full volume out to 20 units. The clip also plays on this object's
+	/// own AudioSource at a volume scale of 2.
 	/// </summary>
 	void PlayAudioClip (AudioClip clip, Vector3 position, float volume) {
 		GameObject go = new GameObject("One shot audio");
@@ -383,6 +383,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		source.minDistance = 20;
 		
 		source.Play();
+		Destroy(go, clip.length);
 		audio.PlayOneShot(clip,2.0f);
 		
 		isZombieHit = false;

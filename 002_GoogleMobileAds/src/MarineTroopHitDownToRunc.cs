@@ -305,9 +305,9 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 					{
 						if(hit.collider.tag == "Player" || hit.collider.tag=="MainCamera")
 						{
-							// Health is reduced on every firing frame that reaches the player; the
-							// attack sound is limited by isZombieHit, so only one is pending at a
-							// time.
+							// Health drops by healthreduce a second while the ray reaches the player;
+							// the attack sound is limited by isZombieHit, so only one is pending at
+							// a time.
 							if(!CameraStatus.isHealthStop && stopHealthCamera.enabled && !GamePlay.isPause && GamePlay.playerHealth > 0f)
 							{
 								if(!isZombieHit)
@@ -317,7 +317,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 									Invoke("ZombieHitPlayer",0.5f);
 
 								}
-								GamePlay.playerHealth -= healthreduce;
+								GamePlay.playerHealth -= healthreduce * Time.deltaTime;
 								
 							}
 						}		   

@@ -14,10 +14,9 @@ public class activeCube : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Drains 3 health per frame, so the loss depends on frame rate. At 60 fps that is 180 per
-		// second.
+		// Drains 180 health a second, whatever the frame rate.
 		if (cube.activeInHierarchy && stopHealthCamera.enabled == true) {
-			GamePlay.playerHealth = GamePlay.playerHealth - 3.0f ;
+			GamePlay.playerHealth = GamePlay.playerHealth - 180.0f * Time.deltaTime ;
 		}
 	}
 }

@@ -113,15 +113,14 @@ public class enimieslength : MonoBehaviour {
 
 			}
 			
-			if(Application.loadedLevel == 4)
+			if(Application.loadedLevel >= 4)
 			{
 				gamescript.enabled = false;
 				
-				// Scene 4 uses complete1 and draws a retry and menu screen. Scene 5 sets
-				// complete1, but no screen for it is drawn here.
+				// Scenes 4 and 5 use complete1 and draw a retry and menu screen.
 				Invoke("Complete1",0.9f);
 
-                PlayerPrefs.SetInt("Level3", 1);
+                PlayerPrefs.SetInt("Level" + (Application.loadedLevel - 1), 1);
 
 
 				if(complete1 == true)

@@ -89,7 +89,10 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		public float length;
+	}
 
 	public static class AudioListener
 	{
