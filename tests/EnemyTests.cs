@@ -283,7 +283,7 @@ public class EnemyTests
 		Assert.Contains ("[audio] zombieAttack1\n[audio] zombieAttack1\n", Game.Output);
 		Assert.True (Heard ("zombieAttack1") >= 4);
 		// Its ray too takes 1 a frame, and half in a frame half as long.
-		Assert.True (Enumerable.Range (0, 600).Any (f => Drop (1) > 0));
+		Assert.Contains (Enumerable.Range (0, 600), f => Drop (1) > 0);
 		Assert.Equal (1, Drop (1));
 		Time.timeScale = 0.5f;
 		Assert.Equal (0.5f, Drop (1));
