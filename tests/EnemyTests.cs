@@ -17,6 +17,19 @@ public class EnemyTests
 		return string.Join (",", GameObject.FindGameObjectsWithTag (tag).Where (which).Select (g => Math.Round (g.transform.root.position.z - 60)).OrderBy (n => n));
 	}
 
+	/// <summary>Loads level 1 and steps the player into the zone at each z in turn, and back to z 0, a frame each.</summary>
+	static void Visit (params float[] zs)
+	{
+		GameObject player = At (2, 0);
+		foreach (float z in zs)
+		{
+			player.transform.position = new Vector3 (0, 0.01f, z);
+			Game.Frames (1);
+			player.transform.position = new Vector3 (0, 0.01f, 0);
+			Game.Frames (1);
+		}
+	}
+
 	static string Soldiers ()
 	{
 		return Slots ("Enemy", g => g.name == "Soldier(Clone)");
@@ -72,14 +85,7 @@ public class EnemyTests
 		// Past cube4, so the respawner stays off: cube2, cube3, cubedis6 (removes 6 to 8), cube5 (14 to
 		// 16, removes 11 to 13), cube7 (22 to 25), cube6 (41, 42, removes 14 to 16), cube9_1 (18 to 21),
 		// cube9_11 (removes 18, 19, 21), cube9 (removes 20, 37 to 40, 43, 44), cube9last (removes 37 to 39).
-		GameObject player = At (2, 0);
-		foreach (float z in new float[] { 9, 27, 21, 33, 36, 39, 42, 48, 54, 51 })
-		{
-			player.transform.position = new Vector3 (0, 0.01f, z);
-			Game.Frames (1);
-			player.transform.position = new Vector3 (0, 0.01f, 0);
-			Game.Frames (1);
-		}
+		Visit (9, 27, 21, 33, 36, 39, 42, 48, 54, 51);
 		Assert.Equal ("9,10,22,23,24,25,40,41,42,43,44", Soldiers ());
 	}
 
@@ -87,14 +93,7 @@ public class EnemyTests
 	public void LatchedZonesSpawnOnlyOnTheFirstEntryButCubedis3OnEach ()
 	{
 		// In and out of cube (z 3), cube3 (z 27) and cubedis3 (z 12), twice each.
-		GameObject player = At (2, 0);
-		foreach (float z in new float[] { 3, 3, 27, 27, 12, 12 })
-		{
-			player.transform.position = new Vector3 (0, 0.01f, z);
-			Game.Frames (1);
-			player.transform.position = new Vector3 (0, 0.01f, 0);
-			Game.Frames (1);
-		}
+		Visit (3, 3, 27, 27, 12, 12);
 		Assert.Equal ("1,2,5,10,10,10,11,11,11,12,12,12,13,13,13", Soldiers ());
 	}
 
