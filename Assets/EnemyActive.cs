@@ -175,7 +175,7 @@ public class EnemyActive : MonoBehaviour {
 								count2 = 1;
 						// The Invoke is outside the latch, so a texture1 call is queued 2 seconds
 						// after every entry, not just the first.
-						base.Invoke("texture1",2f);
+						Invoke("texture1",2f);
 
 					if (count2==1) {
 
@@ -200,7 +200,7 @@ public class EnemyActive : MonoBehaviour {
 			if (count3 == 0)
 				count3 = 1;
 			
-			base.Invoke("texture1",2f);
+			Invoke("texture1",2f);
 			
 			if (count3==1) 
 				{
@@ -272,7 +272,7 @@ public class EnemyActive : MonoBehaviour {
 
             if(count4==0)
 				count4=1;
-			base.Invoke("texture1",2f);
+			Invoke("texture1",2f);
 			if (count4==1) {
 				enemyIns10 = (GameObject)Instantiate (enemy10, GameObject.Find ("Enemy_Origin_pt10").transform.position, Quaternion.identity);	
 				
@@ -292,7 +292,7 @@ public class EnemyActive : MonoBehaviour {
 
             if(count5 == 0)
                 count5 = 1;
-            base.Invoke("texture1",2f);
+            Invoke("texture1",2f);
 			if (count5==1) {
 				// The second script starts running on the first "cube4" entry; later entries only
 				// queue texture1.
@@ -305,7 +305,7 @@ public class EnemyActive : MonoBehaviour {
 		
 
 		if(box.gameObject.tag=="cube5"){
-					base.Invoke("texture1",2f);
+					Invoke("texture1",2f);
 					enemyIns14 = (GameObject)Instantiate (enemy14, GameObject.Find ("Enemy_Origin_pt14").transform.position, Quaternion.identity);	
 			
 					enemyIns15 = (GameObject)Instantiate (enemy15, GameObject.Find ("Enemy_Origin_pt15").transform.position, Quaternion.identity);	
@@ -325,7 +325,7 @@ public class EnemyActive : MonoBehaviour {
 
 		// enemyIns41 and 42 are also destroyed by "cube8".
 		if(box.gameObject.tag=="cube7"){
-						base.Invoke("texture1",2f);
+						Invoke("texture1",2f);
 						Destroy (enemyIns41);
 						Destroy (enemyIns42);
 
@@ -339,7 +339,7 @@ public class EnemyActive : MonoBehaviour {
 		}
 
 		if(box.gameObject.tag=="cube6"){
-					base.Invoke("texture1",2f);
+					Invoke("texture1",2f);
 
 						enemyIns41 = (GameObject)Instantiate (enemy41, GameObject.Find ("Enemy_Origin_pt41").transform.position, Quaternion.identity);	
 						
@@ -354,7 +354,7 @@ public class EnemyActive : MonoBehaviour {
 		}
 
 		if(box.gameObject.tag=="cube9_1"){
-					base.Invoke("texture1",2f);
+					Invoke("texture1",2f);
 						enemyIns18 = (GameObject)Instantiate (enemy18, GameObject.Find ("Enemy_Origin_pt18").transform.position, Quaternion.identity);	
 						enemyIns19 = (GameObject)Instantiate (enemy19, GameObject.Find ("Enemy_Origin_pt19").transform.position, Quaternion.identity);	
 						enemyIns20 = (GameObject)Instantiate (enemy20, GameObject.Find ("Enemy_Origin_pt20").transform.position, Quaternion.identity);	
@@ -365,7 +365,7 @@ public class EnemyActive : MonoBehaviour {
 		}
 
 		if(box.gameObject.tag=="cube8"){
-						base.Invoke("texture1",2f);
+						Invoke("texture1",2f);
 						enemyIns26 = (GameObject)Instantiate (enemy26, GameObject.Find ("Enemy_Origin_pt26").transform.position, Quaternion.identity);	
 			
 						enemyIns17 = (GameObject)Instantiate (enemy17, GameObject.Find ("Enemy_Origin_pt17").transform.position, Quaternion.identity);	
@@ -393,7 +393,7 @@ public class EnemyActive : MonoBehaviour {
 
 		if(box.gameObject.tag=="cube9"){
 			Destroy (enemyIns20);
-			base.Invoke("texture1",2f);
+			Invoke("texture1",2f);
 						enemyIns37 = (GameObject)Instantiate (enemy37, GameObject.Find ("Enemy_Origin_pt37").transform.position, Quaternion.identity);	
 						enemyIns38 = (GameObject)Instantiate (enemy38, GameObject.Find ("Enemy_Origin_pt38").transform.position, Quaternion.identity);	
 						enemyIns39 = (GameObject)Instantiate (enemy39, GameObject.Find ("Enemy_Origin_pt39").transform.position, Quaternion.identity);	

@@ -77,7 +77,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		// Caches this object's Transform unless one was already assigned.
 		if(!_me)
 		{
-			_me = (Transform)transform;
+			_me = transform;
 		}
 
 		// Running loops until stopped, firing loops while in range, and the stand-to-squat and
@@ -110,7 +110,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		
 		// Dying clips are checked on this object's own Animation, not on model; while one plays,
 		// all motion clips stop and the body is frozen in place.
-		if ((base.animation.IsPlaying("Dying_squat")==true) || (base.animation.IsPlaying("Dying_on_back")==true) || (base.animation.IsPlaying("Dying_on_belt")==true) || (base.animation.IsPlaying("MG_Die_on_belt")==true)) {
+		if ((animation.IsPlaying("Dying_squat")==true) || (animation.IsPlaying("Dying_on_back")==true) || (animation.IsPlaying("Dying_on_belt")==true) || (animation.IsPlaying("MG_Die_on_belt")==true)) {
 			
 			model.animation.Stop(attackAnim.name);           
 			model.animation.Stop(StandToSquadAnim.name); 
@@ -133,7 +133,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 					
 					// Running does not resume while a hit or fall clip is still playing on the
 					// model.
-					if(!(((Transform)model.transform).animation.IsPlaying ("hit1")) && !(((Transform)model.transform).animation.IsPlaying ("fallBack")) && !(((Transform)model.transform).animation.IsPlaying ("fallToFace")))
+					if(!model.animation.IsPlaying ("hit1") && !model.animation.IsPlaying ("fallBack") && !model.animation.IsPlaying ("fallToFace"))
 					{
 						 
 							Invoke("PlayRandomWalkAnimation",2f);
@@ -155,7 +155,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 							// Speed is in local forward units per second; for example, 7 × 0.02 s
 							// gives 0.14 units per 50 Hz frame.
 							Vector3 forward = _me.TransformDirection(0, 0, localSpeed );
-							rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + forward * Time.deltaTime);
+							rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 							
 							
 							model.animation.Play(moveAnim.name);
@@ -236,14 +236,13 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation(player.position  - _me.position), Time.deltaTime * 9f);	
 		_me.eulerAngles = new Vector3(0,_me.eulerAngles.y,0);					
 		Vector3 forward = _me.TransformDirection(0, 0, localSpeed);
-		rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + forward * Time.deltaTime);
+		rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 		
 		
 		// Direction 1 makes the capsule's axis the local Y axis; the centre is then raised 1 unit
 		// and moved 0.14 units forward for the firing pose.
 		model.GetComponent<CapsuleCollider>().direction = 1; // Retrieves or sets the direction of the capsule.
-		Vector3 a = new Vector3(0, 1, 0.14f); // y - Height position
-		model.GetComponent<CapsuleCollider>().center = a;// Retrieves or sets the center of the Capsule in the object's local space.
+		model.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0.14f);// Retrieves or sets the center of the Capsule in the object's local space.
 		
 		
 		model.animation.Play(attackAnim.name, PlayMode.StopAll);
@@ -255,7 +254,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 			Invoke("Spark",0.09f);
 			
 			
-			Vector3 direction = ((Transform)player).transform.position - flamePos.position; //the distance b/w player and flame position 
+			Vector3 direction = player.position - flamePos.position; //the distance b/w player and flame position 
 			RaycastHit hit;
 			
 			// The integer overload excludes the maximum, so i is 0 to 4 and equals 0 one time in
@@ -334,7 +333,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 	void SoliderHitPlayer()
 	{
 		
-			PlayAudioClip(zombieAttack1,(transform).position,0.7f);
+			PlayAudioClip(zombieAttack1,transform.position,0.7f);
 		
 	}
 	

@@ -87,7 +87,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 
 		if(!_me)
 		{
-			_me = (Transform)transform;
+			_me = transform;
 		}
 		
 		
@@ -146,7 +146,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 		{
 			destPoint = other1;
 		}
-		if ((base.animation.IsPlaying("Dying_squat")==true) || (base.animation.IsPlaying("Dying_on_back")==true) || (base.animation.IsPlaying("Dying_on_belt")==true) || (base.animation.IsPlaying("MG_Die_on_belt")==true)) {
+		if ((animation.IsPlaying("Dying_squat")==true) || (animation.IsPlaying("Dying_on_back")==true) || (animation.IsPlaying("Dying_on_belt")==true) || (animation.IsPlaying("MG_Die_on_belt")==true)) {
 
 			model.animation.Stop(attackAnim.name);          
 
@@ -166,7 +166,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 				
 				if ((Vector3.Distance(_me.position, destPoint.position)) > attackDist && !isEnemyHitDown) {
 					
-					if(!(((Transform)model.transform).animation.IsPlaying ("hit1")) && !(((Transform)model.transform).animation.IsPlaying ("fallBack")) && !(((Transform)model.transform).animation.IsPlaying ("fallToFace")))
+					if(!model.animation.IsPlaying ("hit1") && !model.animation.IsPlaying ("fallBack") && !model.animation.IsPlaying ("fallToFace"))
 					{
 
 						Invoke("PlayRandomWalkAnimation",2f);
@@ -184,7 +184,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 
 						_me.eulerAngles = new Vector3(0,_me.eulerAngles.y,0);					
 						Vector3 forward = _me.TransformDirection(0, 0, localSpeed );
-						rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + forward * Time.deltaTime);
+						rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 						
 						
 						model.animation.Play(moveAnim.name);
@@ -274,12 +274,11 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 				_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation(player.position  - _me.position), Time.deltaTime * 9f);	
 				_me.eulerAngles = new Vector3(0,_me.eulerAngles.y,0);					
 				Vector3 forward = _me.TransformDirection(0, 0, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + forward * Time.deltaTime);
+				rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 
 
 				model.GetComponent<CapsuleCollider>().direction = 1; // Retrieves or sets the direction of the capsule.
-				Vector3 a = new Vector3(0, 1, 0.14f); // y - Height position
-				model.GetComponent<CapsuleCollider>().center = a;// Retrieves or sets the center of the Capsule in the object's local space.
+				model.GetComponent<CapsuleCollider>().center = new Vector3(0, 1, 0.14f);// Retrieves or sets the center of the Capsule in the object's local space.
 
 
 				model.animation.Play(attackAnim.name, PlayMode.StopAll);
@@ -296,10 +295,9 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 				Invoke("delay",0.8f);
 					
 					
-					Vector3 direction = ((Transform)player).transform.position - raypos.position; //the distance b/w raypos and which is in player  
+					Vector3 direction = player.position - raypos.position; //the distance b/w raypos and which is in player  
 					RaycastHit hit;
 					
-					int i=UnityEngine.Random.Range(0,5); // 0 to 4
 					
 					if (Physics.Raycast(raypos.position , direction , out hit))
 					{
@@ -349,10 +347,10 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 		// The direction is not normalised, so the force grows with distance; for example, 10 units
 		// × bulletSpeed 50 gives a force of 500.
 		Vector3 direction = GameObject.Find("FPSCamera").transform.position - newbullet.transform.position; 
-		newbullet.rigidbody.AddForce(direction * (bulletSpeed));
+		newbullet.rigidbody.AddForce(direction * bulletSpeed);
 
 		// The bullet is always removed after 2 s.
-		Destroy (newbullet.gameObject, 2f);
+		Destroy (newbullet, 2f);
 		
 	}
 		

@@ -283,7 +283,7 @@ public class menu_all : MonoBehaviour
                     {
                         if (PlayerPrefs.GetString("SoundOn") == "True")
                             GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
-                        Application.OpenURL(("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.example.sniper.expert.gunner.fps"));
+                        Application.OpenURL("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.example.sniper.expert.gunner.fps");
                     }
                     #endregion
 
