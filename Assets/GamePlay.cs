@@ -67,7 +67,7 @@ public class GamePlay : MonoBehaviour
 
 	public static bool isRedarShowing;
 	float clockBGWidth;
-	private bool PlayerSound = true;
+	private bool isLowHealthWarningDue = true;
 	
 	public GameObject health;
 
@@ -282,10 +282,10 @@ public class GamePlay : MonoBehaviour
 		if( playerHealth <= 1000f && playerHealth>= 0f )
 		{
 			// This low-health warning plays only once per scene load.
-			if(playerHealth<180 && PlayerSound ==true )
+			if(playerHealth<180 && isLowHealthWarningDue ==true )
 			{
 				audio.PlayOneShot(zombieAttack1,2f);
-				PlayerSound=false;
+				isLowHealthWarningDue=false;
 			}
 
 			clockBGWidth = (Screen.width * 0.292f)/10;

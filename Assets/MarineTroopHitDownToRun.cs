@@ -38,7 +38,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 	public Transform zombieForDist;
 	public Transform playerForDist;
 	private float localSpeed = 7.0f;
-	private float tempspeed ;
+	private float runSpeed ;
 	private float damage = 0.5f;
 	
     
@@ -72,7 +72,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 	void Start () {
 		player = GameObject.Find ("Player").transform;
 		
-		tempspeed =localSpeed;
+		runSpeed =localSpeed;
 
 		// Caches this object's Transform unless one was already assigned.
 		if(!_me)
@@ -141,7 +141,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 							model.animation.Stop (attackAnim.name);
 					
 	
-							localSpeed = tempspeed;
+							localSpeed = runSpeed;
 							
 							rigidbody.constraints =  RigidbodyConstraints.None;
 							

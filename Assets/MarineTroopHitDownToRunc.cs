@@ -40,7 +40,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 	public Transform zombieForDist;
 	public Transform playerForDist;
 	public float localSpeed = 4.0f;
-	private float tempspeed ;
+	private float runSpeed ;
 	private float damage = 0.5f;
 	public Camera stopHealthCamera;
 	public float healthreduce;
@@ -72,18 +72,18 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 	
 	public AnimationClip takeCoverAnim;
 
-	private bool bullet12;
+	private bool isBulletPending;
 	
 	
 	
 	void Start () {
-		bullet12 = false;
+		isBulletPending = false;
 		// Both references are looked up by the "Player" tag, which overrides anything set in the
 		// Inspector.
 		player = GameObject.FindWithTag("Player").transform;
 		playerForDist = GameObject.FindWithTag("Player").transform;
 		
-		tempspeed =localSpeed;
+		runSpeed =localSpeed;
 
 		if(!_me)
 		{
@@ -174,7 +174,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 						model.animation.Stop (attackAnim.name);
 						
 						
-						localSpeed = tempspeed;
+						localSpeed = runSpeed;
 						
 						rigidbody.constraints =  RigidbodyConstraints.None;
 						
@@ -291,7 +291,7 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 				// The flag plus a 0.8 s delay fires at most one bullet per delay call; delay also
 				// cancels every other pending delay call, so calls queued on later frames are
 				// dropped.
-				bullet12 = true;
+				isBulletPending = true;
 				Invoke("delay",0.8f);
 					
 					
@@ -330,10 +330,10 @@ public class MarineTroopHitDownToRunc : MonoBehaviour {
 		} //EMD OF ATTACK
 	public void delay()
 	{
-		if(bullet12)
+		if(isBulletPending)
 		{
 		BulletFire();
-		bullet12 = false;
+		isBulletPending = false;
 		}
 		CancelInvoke("delay");
 	}

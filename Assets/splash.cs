@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class splash : MonoBehaviour {
 	public Texture splashTexture;
-	int i;
+	int screenshotCount;
 	// Use this for initialization
 	void Start () {
 	}
@@ -13,8 +13,8 @@ public class splash : MonoBehaviour {
 		{
 			// Holding Z saves one capture per frame at double size. The counter keeps the file
 			// names distinct.
-			Application.CaptureScreenshot("ScreenShot" + i + ".png", 2);
-			i +=1;
+			Application.CaptureScreenshot("ScreenShot" + screenshotCount + ".png", 2);
+			screenshotCount +=1;
 		}
 	}
 	void OnGUI()
